@@ -8,18 +8,20 @@ namespace tests
 {
 	public class ZaldebexTests
 	{
-		// Starts the built zaldebex.exe under mono in a fresh working folder, with or without the
-		// stand-in frontend.dll, and TMPDIR at a fresh folder; returns its trace file's text.
+		// Starts a copy of the built zaldebex.exe under mono from a fresh working folder, with or
+		// without the stand-in frontend.dll beside the copy, and TMPDIR at a fresh folder; returns
+		// its trace file's text.
 		private static string Start ( bool withFrontend, out int pid, out int exitCode )
 		{
 			string bin = AppDomain.CurrentDomain.BaseDirectory;
 			string work = Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), Guid.NewGuid ().ToString ())).FullName;
 			string temp = Directory.CreateDirectory (Path.Combine (work, "tmp")).FullName;
-			if( withFrontend )
+			string app = Directory.CreateDirectory (Path.Combine (work, "app")).FullName;
+			foreach( string file in withFrontend ? new[] { "zaldebex.exe", "NorveDex.dll", "frontend.dll" } : new[] { "zaldebex.exe", "NorveDex.dll" } )
 			{
-				File.Copy (Path.Combine (bin, "frontend.dll"), Path.Combine (work, "frontend.dll"));
+				File.Copy (Path.Combine (bin, file), Path.Combine (app, file));
 			}
-			ProcessStartInfo info = new ProcessStartInfo ("mono", "\"" + Path.Combine (bin, "zaldebex.exe") + "\"") { WorkingDirectory = work, UseShellExecute = false, RedirectStandardError = true };
+			ProcessStartInfo info = new ProcessStartInfo ("mono", "\"" + Path.Combine (app, "zaldebex.exe") + "\"") { WorkingDirectory = work, UseShellExecute = false, RedirectStandardError = true };
 			info.EnvironmentVariables["TMPDIR"] = temp;
 			using ( Process process = Process.Start (info) )
 			{

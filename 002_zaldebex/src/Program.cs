@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
+using System.IO;
 
 namespace zaldebex
 {
@@ -34,9 +35,8 @@ namespace zaldebex
         {
             const string fnm="frontend.dll";
             const string fullTypeName="frontend.dllmain";
-            // LoadFrom resolves the relative file name against the current working directory, not
-            // the executable's folder, so launching from elsewhere fails to find the library.
-            Assembly asm = Assembly.LoadFrom(fnm);
+            // The library is looked for in the executable's folder, whatever the working directory.
+            Assembly asm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fnm));
             Module mod = asm.GetModule(fnm);
             
             Type  tp=mod.GetType(fullTypeName);
